@@ -1,13 +1,10 @@
-// Plain stand-in for the plug-in's host: BepInEx, Unity and the game (RoR2, EntityStates),
-// with only the members that the plug-in uses. The game's own logic is not rebuilt.
+// Plain stand-in for BepInEx, Unity, the game and the two HarmonyX members that Lib.Harmony lacks.
 using System;
 using System.Collections.Generic;
 
 namespace BepInEx
 {
-    public class BaseUnityPlugin
-    {
-    }
+    public class BaseUnityPlugin;
 
     public class BepInPlugin : Attribute
     {
@@ -23,10 +20,8 @@ namespace UnityEngine
     {
         public string name;
 
-        public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
-        {
-            return new GameObject { name = original.name + "(Clone)", position = position, rotation = rotation };
-        }
+        public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) =>
+            new() { name = original.name + "(Clone)", position = position, rotation = rotation };
     }
 
     public class GameObject : Object
@@ -34,32 +29,17 @@ namespace UnityEngine
         public Vector3 position;
         public Quaternion rotation;
 
-        public override string ToString()
-        {
-            return $"{name} at {position} with rotation {rotation}";
-        }
+        public override string ToString() => $"{name} at {position} with rotation {rotation.angles}";
     }
 
     public record struct Vector3(float x, float y, float z)
     {
-        public override string ToString()
-        {
-            return $"({x}, {y}, {z})";
-        }
+        public override string ToString() => $"({x}, {y}, {z})";
     }
 
-    // Keeps the Euler angles that it is given.
     public record struct Quaternion(Vector3 angles)
     {
-        public static Quaternion Euler(float x, float y, float z)
-        {
-            return new Quaternion(new Vector3(x, y, z));
-        }
-
-        public override string ToString()
-        {
-            return angles.ToString();
-        }
+        public static Quaternion Euler(float x, float y, float z) => new(new(x, y, z));
     }
 }
 
@@ -67,19 +47,13 @@ namespace UnityEngine.AddressableAssets
 {
     public static class Addressables
     {
-        // The prefab's art is not written: a blank placeholder named by the key.
-        public static AsyncOperationHandle<T> LoadAssetAsync<T>(object key) where T : Object, new()
-        {
-            return new AsyncOperationHandle<T>(new T { name = key.ToString() });
-        }
+        public static AsyncOperationHandle<T> LoadAssetAsync<T>(object key) where T : Object, new() =>
+            new(new T { name = key.ToString() });
     }
 
     public record struct AsyncOperationHandle<T>(T Result)
     {
-        public T WaitForCompletion()
-        {
-            return Result;
-        }
+        public T WaitForCompletion() => Result;
     }
 }
 
@@ -88,12 +62,9 @@ namespace UnityEngine.Networking
     public static class NetworkServer
     {
         public static bool active;
-        public static readonly List<GameObject> spawned = new List<GameObject>();
+        public static readonly List<GameObject> spawned = [];
 
-        public static void Spawn(GameObject obj)
-        {
-            spawned.Add(obj);
-        }
+        public static void Spawn(GameObject obj) => spawned.Add(obj);
     }
 }
 
@@ -135,9 +106,7 @@ namespace RoR2
         }
     }
 
-    public class PortalSpawner
-    {
-    }
+    public class PortalSpawner;
 
     public class ArenaMissionController
     {
@@ -159,10 +128,7 @@ namespace RoR2
     {
         public int livingPlayerCount;
 
-        public bool ShouldUpdateRunStopwatch()
-        {
-            return livingPlayerCount > 0;
-        }
+        public bool ShouldUpdateRunStopwatch() => livingPlayerCount > 0;
     }
 }
 
@@ -176,6 +142,25 @@ namespace EntityStates.Missions.Arena.NullWard
 
         public void OnExit()
         {
+        }
+    }
+}
+
+namespace HarmonyLib
+{
+    public static class HarmonyXExtensions
+    {
+        extension(Harmony harmony)
+        {
+            public static Harmony CreateAndPatchAll(Type type)
+            {
+                // A unique Id, so that UnpatchSelf removes only these patches.
+                Harmony created = new(Guid.NewGuid().ToString());
+                created.CreateClassProcessor(type).Patch();
+                return created;
+            }
+
+            public void UnpatchSelf() => harmony.UnpatchAll(harmony.Id);
         }
     }
 }
